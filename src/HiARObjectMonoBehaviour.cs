@@ -1,0 +1,9 @@
+/*
+ * Declares an empty MonoBehaviour that can be attached to scene objects as a component.
+ */
+using UnityEngine;
+
+public class HiARObjectMonoBehaviour : MonoBehaviour {
+
+	
+}
