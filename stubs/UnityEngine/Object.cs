@@ -127,6 +127,7 @@ namespace UnityEngine
         internal void Step()
         {
             frame = Time.frameCount;
+            // Done unless it yields again, so a body that throws ends too.
             done = true;
             if (body.MoveNext())
             {
