@@ -48,6 +48,8 @@ public class TakePictures : MonoBehaviour {
 
         //将Texture编码为JPG数据
         data = screenShot.EncodeToJPG();
+        //销毁上一张截图，以免内存增长
+        Destroy(StartAR.GetInstance.photoShow.texture);
         StartAR.GetInstance.photoShow.texture = screenShot;
 
         AndroidIosSDK.UnityTakePicture(data);

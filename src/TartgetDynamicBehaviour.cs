@@ -20,6 +20,11 @@ public class TartgetDynamicBehaviour : TartgetDynamic
         }
 
         Target target = newGO.GetComponent<Target>();
+        if (!target)
+        {
+            Destroy(newGO);
+            return;
+        }
 
 
         // Pixel size is scaled by 0.01, so a 640 by 480 image gives a target of 6.4 by 4.8.

@@ -182,6 +182,12 @@ public class JobTests
         Assert.Equal(720, StartAR.GetInstance.photoShow.texture.width);
         Assert.Equal(1280, StartAR.GetInstance.photoShow.texture.height);
         Assert.Contains("native app: TakePicture(byte[" + data.Length + "])", output);
+
+        // The next picture frees the one shown before it.
+        Texture first = StartAR.GetInstance.photoShow.texture;
+        Run("send ARDogUI TakePicture");
+        Assert.False(first);
+        Assert.True(StartAR.GetInstance.photoShow.texture);
     }
 
     [Fact]

@@ -17,10 +17,19 @@ namespace UnityEngine
 
         public virtual string name { get; set; }
 
-        // False for null and for an object destroyed with its scene.
+        // False for null and for a destroyed object.
         public static implicit operator bool(Object o)
         {
             return o != null && !o.destroyed;
+        }
+
+        // Null is let through, as in Unity.
+        public static void Destroy(Object obj)
+        {
+            if (obj != null)
+            {
+                obj.destroyed = true;
+            }
         }
 
         // A live component of that type on an object active in the hierarchy, or null.
