@@ -23,12 +23,13 @@ namespace UnityEngine
             return o != null && !o.destroyed;
         }
 
-        // Null is let through, as in Unity.
+        // Null is let through, as in Unity; an object's components go with it.
         public static void Destroy(Object obj)
         {
             if (obj != null)
             {
                 obj.destroyed = true;
+                (obj as GameObject)?.components.ForEach(c => c.destroyed = true);
             }
         }
 

@@ -13,18 +13,14 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(Action layout)
         {
-            foreach (GameObject gameObject in objects)
-            {
-                gameObject.destroyed = true;
-                gameObject.components.ForEach(c => c.destroyed = true);
-            }
+            objects.ForEach(Object.Destroy);
             objects.Clear();
             layout();
         }
 
         public static GameObject[] GetRootGameObjects()
         {
-            return objects.FindAll(o => o.transform.parent == null).ToArray();
+            return objects.FindAll(o => o && o.transform.parent == null).ToArray();
         }
 
         // Start once before a script's first Update, then Update, coroutines, LateUpdate and the
