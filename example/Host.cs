@@ -122,7 +122,7 @@ public class Host
         }
     }
 
-    // The scene of PLAN.md; StartAR's fields point at its objects, and TakePictures.data starts
+    // The ARDogUI scene; StartAR's fields point at its objects, and TakePictures.data starts
     // empty, as Unity's serializer leaves a public array.
     static void Layout()
     {

@@ -1,4 +1,4 @@
-// The jobs of PLAN.md, each run through the example's scene and commands.
+// The scene's jobs, each run through the example's scene and commands.
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
