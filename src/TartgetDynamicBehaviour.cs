@@ -11,9 +11,7 @@ public class TartgetDynamicBehaviour : TartgetDynamic
 {
     public override void OnDynamicReco(RecoResult recoResult)
     {
-        GameObject newGO = null;
-
-        newGO = new GameObject();
+        GameObject newGO = new GameObject();
         if (recoResult.keyType == KeyType.TY_IMAGE)
         {
             newGO.AddComponent<ImageTargetBehaviour>();
@@ -39,7 +37,6 @@ public class TartgetDynamicBehaviour : TartgetDynamic
         GameObject gObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
         gObject.transform.parent = newGO.transform;
         gObject.transform.localScale = new Vector3(1.0f, 1.0f, 5.4f);
-        gObject.transform.parent = newGO.transform;
         
         bindingGameObject(newGO, recoResult.KeyId);
     }
