@@ -155,20 +155,20 @@ public class PublicField {
     /// <summary>
     /// UI，GameObject物体
     /// </summary>
-    private static GameObject gameObjectMarkBool;
+    private static GameObject gameObjectMarkRoot;
 
     /// <summary>
     /// UI，GameObject物体
     /// </summary>
-    public static GameObject GameObjectMarkBool
+    public static GameObject GameObjectMarkRoot
     {
         get
         {
-            return gameObjectMarkBool;
+            return gameObjectMarkRoot;
         }
         set
         {
-            gameObjectMarkBool = value;
+            gameObjectMarkRoot = value;
         }
     }
 

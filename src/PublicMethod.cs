@@ -13,11 +13,11 @@ public class PublicMethod
     /// </summary>
     public static void GameObjectMark(string gameObjectChildName, bool mark)
     {
-        if (PublicField.GameObjectMarkBool == false)
+        if (PublicField.GameObjectMarkRoot == false)
         {
-            PublicField.GameObjectMarkBool = GameObject.Find("ARDogUI");
+            PublicField.GameObjectMarkRoot = GameObject.Find("ARDogUI");
             Debug.Log("ARDogUI");
         }
-        PublicField.GameObjectMarkBool.transform.FindChild(gameObjectChildName).gameObject.SetActive(mark);
+        PublicField.GameObjectMarkRoot.transform.FindChild(gameObjectChildName).gameObject.SetActive(mark);
     }
 }
