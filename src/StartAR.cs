@@ -22,7 +22,7 @@ public class StartAR : MonoBehaviour
     public RawImage photoShow;
 
     public bool boxButtonC = false;
-    bool netNewActive ;
+    bool netTipActive;
 
     #region 获取唯一实例的静态方法
     private static StartAR _instance;
@@ -71,20 +71,20 @@ public class StartAR : MonoBehaviour
             }
         if (Application.internetReachability == NetworkReachability.NotReachable)
         {
-            if (!netNewActive)
+            if (!netTipActive)
             {
                 Debug.Log("网络不可以");
                 PublicMethod.GameObjectMark("Canvas/NetTipPanel",true);
-                netNewActive = true;
+                netTipActive = true;
             }
         }
         else
         {
-            if (netNewActive)
+            if (netTipActive)
             {
                 Debug.Log("网络可以");
                 PublicMethod.GameObjectMark("Canvas/NetTipPanel", false);
-                netNewActive = false;
+                netTipActive = false;
             }
         }
     }
