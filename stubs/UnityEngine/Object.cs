@@ -23,13 +23,18 @@ namespace UnityEngine
             return o != null && !o.destroyed;
         }
 
-        // Null is let through, as in Unity; an object's components go with it.
+        // Null is let through, as in Unity; an object's components go with it, out of the scene.
         public static void Destroy(Object obj)
         {
             if (obj != null)
             {
                 obj.destroyed = true;
-                (obj as GameObject)?.components.ForEach(c => c.destroyed = true);
+                GameObject gameObject = obj as GameObject;
+                if (gameObject != null)
+                {
+                    gameObject.components.ForEach(c => c.destroyed = true);
+                    SceneManager.objects.Remove(gameObject);
+                }
             }
         }
 
@@ -38,7 +43,7 @@ namespace UnityEngine
         {
             foreach (MonoBehaviour behaviour in SceneManager.Behaviours())
             {
-                if (type.IsInstanceOfType(behaviour) && behaviour.gameObject.activeInHierarchy)
+                if (type.IsInstanceOfType(behaviour) && SceneManager.Live(behaviour))
                 {
                     return behaviour;
                 }

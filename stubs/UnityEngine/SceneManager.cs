@@ -13,14 +13,13 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(Action layout)
         {
-            objects.ForEach(Object.Destroy);
-            objects.Clear();
+            Array.ForEach(objects.ToArray(), Object.Destroy);
             layout();
         }
 
         public static GameObject[] GetRootGameObjects()
         {
-            return objects.FindAll(o => o && o.transform.parent == null).ToArray();
+            return objects.FindAll(o => o.transform.parent == null).ToArray();
         }
 
         // Start once before a script's first Update, then Update, coroutines, LateUpdate and the
@@ -60,7 +59,7 @@ namespace UnityEngine.SceneManagement
             return behaviours;
         }
 
-        static bool Live(MonoBehaviour behaviour)
+        internal static bool Live(MonoBehaviour behaviour)
         {
             return behaviour && behaviour.gameObject.activeInHierarchy;
         }
